@@ -7,7 +7,6 @@ using System;
 using System.Linq;
 using System.Web;
 using Xamarin.Facebook;
-using Xamarin.Facebook.Widget;
 
 namespace TorsaBex {
     /// <summary>

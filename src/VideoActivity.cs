@@ -47,11 +47,12 @@ namespace TorsaBex {
         }
 
         private void InitializeControls() {
-            videoPlayer = FindViewById<VideoView>(Resource.Id.VideoView);
+            videoPlayer = FindViewById<VideoView>(Resource.Id.VideoPlayer);
             videoPlayer.Completion += VideoPlayer_Completion;
+            videoPlayer.Error += VideoPlayer_Error;
 
-            lblCheckpointFound = FindViewById<TextView>(Resource.Id.lblVideoCheckpointFound);
-            btnViewReplay = FindViewById<Button>(Resource.Id.btnVideoReplay);
+            lblCheckpointFound = FindViewById<TextView>(Resource.Id.lblCheckpointFound);
+            btnViewReplay = FindViewById<Button>(Resource.Id.btnViewReplay);
             btnAnswerQuestion = FindViewById<Button>(Resource.Id.btnAnswerQuestion);
             // The buttons stay hidden until Completion fires, so the question cannot be reached
             // before the video has played through.

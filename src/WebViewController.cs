@@ -551,6 +551,7 @@ namespace TorsaBex
 		{
 			if (Global.GameManager.CurrentScavengerHunt.IsScavengerHuntCompleted)
 			{
+				Global.GameManager.ProcessScavengerHuntCompletion();
 				LoadLocalHTML("congratulations.html");
 			}
 			else

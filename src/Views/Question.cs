@@ -5,7 +5,7 @@ namespace TorsaBex.Views
     using TorsaBex.Classes;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("RazorTemplatePreprocessor", "3.11.0.0")]
-    public class Question : QuestionBase
+    public class Question : ClueBase
     {
         public TorsaBex.Classes.Task Model { get; set; }
         
