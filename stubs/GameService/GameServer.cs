@@ -24,7 +24,7 @@ namespace GameService
 		readonly string folder;
 		readonly int contestId;
 		readonly object gate = new object();
-		readonly Dictionary<int, KeyValuePair<string, DateTime>> users = new Dictionary<int, KeyValuePair<string, DateTime>>();
+		readonly Dictionary<int, KeyValuePair<User, DateTime>> users = new Dictionary<int, KeyValuePair<User, DateTime>>();
 		readonly HashSet<string> submissions = new HashSet<string>();
 
 		public GameServer(int port, string folder, int contestId = 2)
@@ -35,6 +35,12 @@ namespace GameService
 		}
 
 		public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+		/// <summary>The users registered so far, by id.</summary>
+		public Dictionary<int, User> Users
+		{
+			get { lock (gate) return users.ToDictionary(u => u.Key, u => u.Value.Key); }
+		}
 
 		public static void Main(string[] args)
 		{
@@ -59,10 +65,10 @@ namespace GameService
 					while (true)
 					{
 						var client = listener.AcceptTcpClient();
-						ThreadPool.QueueUserWorkItem(_ => Serve(client));
+						new Thread(() => Serve(client)) { IsBackground = true }.Start();
 					}
 				}
-				catch (SocketException) { }
+				catch (Exception) { }
 			}) { IsBackground = true }.Start();
 		}
 
@@ -85,7 +91,7 @@ namespace GameService
 				if (headers.TryGetValue("expect", out var expect) && expect.StartsWith("100"))
 					Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
 				var body = new byte[headers.TryGetValue("content-length", out var length) ? int.Parse(length) : 0];
-				for (int read = 0; read < body.Length;) read += stream.Read(body, read, body.Length - read);
+				for (int read = 0, count = 1; read < body.Length && count > 0; read += count) count = stream.Read(body, read, body.Length - read);
 
 				var target = lines[0].Split(' ')[1];
 				var path = target.StartsWith("/") ? target : new Uri(target).AbsolutePath;
@@ -131,10 +137,10 @@ namespace GameService
 			if (user.ContestId != contestId) return new UserCreateResponse(RequestResult.ContestUnavailable);
 			lock (gate)
 			{
-				if (users.Values.Any(u => string.Equals(u.Key, user.EmailAddress, StringComparison.OrdinalIgnoreCase) && DateTime.Now - u.Value < TimeSpan.FromHours(24)))
+				if (users.Values.Any(u => string.Equals(u.Key.EmailAddress, user.EmailAddress, StringComparison.OrdinalIgnoreCase) && DateTime.Now - u.Value < TimeSpan.FromHours(24)))
 					return new UserCreateResponse(RequestResult.Duplicate);
 				var id = users.Count + 1;
-				users[id] = new KeyValuePair<string, DateTime>(user.EmailAddress, DateTime.Now);
+				users[id] = new KeyValuePair<User, DateTime>(user, DateTime.Now);
 				return new UserCreateResponse(RequestResult.Success, id);
 			}
 		}

@@ -52,8 +52,7 @@ namespace Android
 		/// <summary>Runs one user action on the main thread; returns when the queue is empty.</summary>
 		public static void Do(Action action)
 		{
-			var task = Task.Factory.StartNew(action, CancellationToken.None, TaskCreationOptions.None, Looper.MainLooper.Scheduler);
-			Looper.MainLooper.RunUntilIdle();
+			var task = Looper.MainLooper.Run(action);
 			if (task.IsFaulted) throw task.Exception.InnerException;
 		}
 
@@ -199,17 +198,33 @@ namespace Android.OS
 
 		internal void Post(Action action) => queue.Enqueue(action);
 
-		internal void RunUntilIdle()
+		Thread thread;
+
+		/// <summary>Runs the action as a task on this thread's queue, then all it posts.</summary>
+		internal Task Run(Action action)
 		{
-			while (queue.TryDequeue(out var action)) action();
+			thread = Thread.CurrentThread;
+			var task = Task.Factory.StartNew(action, CancellationToken.None, TaskCreationOptions.None, Scheduler);
+			while (queue.TryDequeue(out var next)) next();
+			return task;
 		}
 
-		/// <summary>Runs tasks, and their continuations, on the main-thread queue.</summary>
+		/// <summary>
+		/// Runs tasks, and their continuations, on the main-thread queue. Tasks queued from another
+		/// thread (the runtime's own I/O completions, which pick up the current scheduler) run on
+		/// the thread pool, so a blocking call on the main thread can't wait on itself.
+		/// </summary>
 		class QueueScheduler : TaskScheduler
 		{
 			readonly Looper looper;
 			public QueueScheduler(Looper looper) { this.looper = looper; }
-			protected override void QueueTask(Task task) => looper.Post(() => TryExecuteTask(task));
+
+			protected override void QueueTask(Task task)
+			{
+				if (Thread.CurrentThread == looper.thread) looper.Post(() => TryExecuteTask(task));
+				else ThreadPool.QueueUserWorkItem(_ => TryExecuteTask(task));
+			}
+
 			protected override bool TryExecuteTaskInline(Task task, bool taskWasPreviouslyQueued) => false;
 			protected override IEnumerable<Task> GetScheduledTasks() => new Task[0];
 		}

@@ -135,6 +135,7 @@ namespace TorsaBex.Tests
 		[Fact]
 		public void BundledDataIsValidAndTakesOverOlderData()
 		{
+			Phone.Launch<MainActivity>();
 			var bundled = FileManager.ReadBundledXMLFile<VelreniaGameData>("GameData.XML");
 			Assert.True(bundled.IsValid);
 			Assert.Equal(2, bundled.ContestId);
