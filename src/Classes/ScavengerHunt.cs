@@ -75,6 +75,8 @@ namespace TorsaBex.Classes
         {
             tasks.Add(task);
             openTasks.Add(tasks.Count - 1);
+            // A hunt saved before Start already stands at its first task.
+            if (currentTaskIndex < 0) currentTaskIndex = 0;
         }
 
         public void Start()

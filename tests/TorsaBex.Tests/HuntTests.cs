@@ -120,6 +120,15 @@ namespace TorsaBex.Tests
 		}
 
 		[Fact]
+		public void RestartWithNoProgressResumesAtTheClue()
+		{
+			PlayOnly();
+			Global.GameManager = null;
+			Start();
+			Assert.Contains("Find the red convertible", Screen);
+		}
+
+		[Fact]
 		public void ShuffleKeepsAllOfTheAboveLast()
 		{
 			var task = new Task();

@@ -12,7 +12,7 @@ using Xunit;
 namespace TorsaBex.Tests
 {
 	/// <summary>The app against the game service replacement, hosted in this process and reached through the proxy setting.</summary>
-	public class ServiceTests : PhoneTest
+	public abstract class ServiceTest : PhoneTest
 	{
 		protected GameServer Server;
 
@@ -38,7 +38,10 @@ namespace TorsaBex.Tests
 		}
 
 		protected static string Dialog => Screen.Contains("+-- dialog") ? Screen.Substring(Screen.IndexOf("+-- dialog")) : "";
+	}
 
+	public class ServiceTests : ServiceTest
+	{
 		[Fact]
 		public void RegistrationKeepsTheServiceUserIdAndStartsTheGame()
 		{
