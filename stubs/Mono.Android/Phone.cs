@@ -123,7 +123,7 @@ namespace Android
 			}
 		}
 
-		internal static void Start(Intent intent, int requestCode = -1)
+		internal static void Start(Intent intent)
 		{
 			var activity = (Activity)Activator.CreateInstance(intent.Component);
 			activity.Intent = intent;
