@@ -334,8 +334,8 @@ namespace TorsaBex
 			}
 			else
 			{
-				// This checks the field; the parameter passed to LoadURL has no effect here.
-				if (testReachability && !NetworkManager.IsURLReachable(url))
+				// Only called when a reachability test was asked for, by the field or by LoadURL.
+				if (!NetworkManager.IsURLReachable(url))
 				{
 					HandleLoadError();
 					return;

@@ -93,8 +93,8 @@ namespace TorsaBex.Classes
             writer.WriteElementString("LastName", LastName);
             writer.WriteElementString("Email", Email);
             writer.WriteElementString("PostalCode", PostalCode);
-            // Long date format stores no time of day and depends on the culture.
-            writer.WriteElementString("BirthDate", BirthDate.ToLongDateString());
+            // Round-trip format, so it reads back the same whatever the culture.
+            writer.WriteElementString("BirthDate", BirthDate.ToString("o"));
         }
     }
 }

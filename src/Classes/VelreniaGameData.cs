@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Web;
 using System.Xml;
@@ -165,7 +166,7 @@ namespace TorsaBex.Classes
                             else if (reader.Name.Equals("GameServicePublicKey"))
                                 gameServicePublicKey = reader.ReadElementContentAsString();
                             else if (reader.Name.Equals("VersionNumber"))
-                                versionNumber = Convert.ToSingle(reader.ReadElementContentAsString());
+                                versionNumber = Convert.ToSingle(reader.ReadElementContentAsString(), CultureInfo.InvariantCulture);
                             else reader.ReadElementContentAsString();
 
                         }
@@ -202,7 +203,7 @@ namespace TorsaBex.Classes
         /// </summary>
         public void WriteXml(System.Xml.XmlWriter writer)
         {
-            writer.WriteElementString("VersionNumber", VersionNumber.ToString());
+            writer.WriteElementString("VersionNumber", VersionNumber.ToString(CultureInfo.InvariantCulture));
             writer.WriteElementString("ContestId", ContestId.ToString());
             writer.WriteElementString("FacebookApplicationID", FacebookApplicationID);
             writer.WriteElementString("GameServiceURL", GameServiceURL);

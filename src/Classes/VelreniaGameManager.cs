@@ -92,7 +92,7 @@ namespace TorsaBex.Classes
         /// <summary>
         /// Order matters: GameData.XML is created from bundled or demo data only if it is missing,
         /// then loaded. After that a valid bundled file with a higher version replaces the loaded
-        /// one. If it were the other way round, an app update could never override older local
+        /// one, or one that could not be read. If it were the other way round, an app update could never override older local
         /// data.
         /// </summary>
         public VelreniaGameManager()
@@ -122,8 +122,8 @@ namespace TorsaBex.Classes
             gameSave = FileManager.ReadXMLFile<VelreniaGameSave>("GameSave.XML");
             if (gameSave == null) gameSave = new VelreniaGameSave();
             
-            // If the bundled data is valid and newer, save it
-            if (bundledGameData != null && bundledGameData.IsValid && (gameData.VersionNumber < bundledGameData.VersionNumber))
+            // If the bundled data is valid and newer, or the local data could not be read, save it
+            if (bundledGameData != null && bundledGameData.IsValid && (gameData == null || gameData.VersionNumber < bundledGameData.VersionNumber))
             {
                 gameData = bundledGameData;
                 FileManager.WriteXMLFile<VelreniaGameData>("GameData.XML", gameData);

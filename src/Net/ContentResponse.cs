@@ -32,7 +32,8 @@ namespace TorsaBex.Net {
             var serializer = new XmlSerializer(typeof (ContentResponse));
             using (var stream = new MemoryStream()) {
                 serializer.Serialize(stream, this);
-                return Encoding.ASCII.GetString(stream.ToArray());
+                stream.Position = 0;
+                return new StreamReader(stream).ReadToEnd();
             }
         }
 

@@ -33,6 +33,7 @@ namespace TorsaBex.Net {
                 return SettingsResponse.Deserialize(responseData);
             }
             catch (WebException ex) {
+                ex.Response?.Close();
                 // A DNS failure is taken as having no connection and reported as NoInternet. Every
                 // other web error, including HTTP error statuses, becomes Error.
                 if (ex.Status == WebExceptionStatus.NameResolutionFailure) {
@@ -48,6 +49,7 @@ namespace TorsaBex.Net {
                 return ContentResponse.Deserialize(responseData);
             }
             catch (WebException ex) {
+                ex.Response?.Close();
                 if (ex.Status == WebExceptionStatus.NameResolutionFailure) {
                     return new ContentResponse(RequestResult.NoInternet);
                 }
@@ -73,6 +75,7 @@ namespace TorsaBex.Net {
                 return SubmissionCreateResponse.Deserialize(responseData);
             }
             catch (WebException ex) {
+                ex.Response?.Close();
                 if (ex.Status == WebExceptionStatus.NameResolutionFailure) {
                     return new SubmissionCreateResponse(RequestResult.NoInternet);
                 }
@@ -90,6 +93,7 @@ namespace TorsaBex.Net {
                 return UserCreateResponse.Deserialize(responseData);
             }
             catch (WebException ex) {
+                ex.Response?.Close();
                 if (ex.Status == WebExceptionStatus.NameResolutionFailure) {
                     return new UserCreateResponse(RequestResult.NoInternet);
                 }

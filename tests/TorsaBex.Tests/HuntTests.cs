@@ -156,6 +156,9 @@ namespace TorsaBex.Tests
 			FileManager.WriteXMLFile("GameData.XML", demo);
 			Assert.Equal(bundled.VersionNumber, new VelreniaGameManager().Version);
 			Assert.Equal(bundled.VersionNumber, FileManager.ReadXMLFile<VelreniaGameData>("GameData.XML").VersionNumber);
+
+			File.WriteAllText(Path.Combine(Home, "GameData.XML"), "not game data");
+			Assert.Equal(bundled.VersionNumber, new VelreniaGameManager().Version);
 		}
 
 		[Fact]

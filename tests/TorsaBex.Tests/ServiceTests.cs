@@ -147,6 +147,26 @@ namespace TorsaBex.Tests
 			Assert.Contains("Find the pickup truck on the turntable", Screen);
 		}
 
+		[Fact]
+		public void StartTakesGameDataWithADecimalVersionAndLineBreaksOnACommaLocale()
+		{
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Serve(gameData: File.ReadAllText("site/GameData.xml").Replace("<VersionNumber>2<", "<VersionNumber>2.5<").Replace("in Hall C.", "in Hall C.\nAsk at the desk."));
+				Start();
+				Assert.Equal(2.5f, Game.Version);
+				Assert.Equal(2.5f, FileManager.ReadXMLFile<VelreniaGameData>("GameData.XML").VersionNumber);
+				Phone.Tap("hybrid:ProcessPlayOnly");
+				Assert.Contains("Ask at the desk.", Screen);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
+
 		[Theory]
 		[InlineData("equal")]
 		[InlineData("none")]
@@ -191,7 +211,8 @@ namespace TorsaBex.Tests
 		{
 			Serve();
 			var client = new ServiceClient("http://www.gameservice.example/TorsaBex", "");
-			var about = File.ReadAllText("site/about.txt");
+			var about = File.ReadAllText("site/about.txt") + " Salut, café!";
+			File.WriteAllText(Path.Combine(Home, "service", "about.txt"), about);
 			Assert.Equal(about, client.GetAbout(new ContentRequest(2)).Content);
 			Assert.Equal(about, (await client.GetAboutAsync(new ContentRequest(2))).Content);
 		}

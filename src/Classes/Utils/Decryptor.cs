@@ -34,9 +34,8 @@ namespace TorsaBex.Classes.Utils
             CryptoStream cs = new CryptoStream(ms, DeCryptoTransformer.GetCryptoTransform(), CryptoStreamMode.Read);
             System.IO.StreamReader sr = new System.IO.StreamReader(cs);
 
-            // Only the first line of the plaintext is returned, so the payload must not contain
-            // line breaks.
-            string val = sr.ReadLine();
+            // The whole plaintext, less the line break that Encryptor.Encrypt adds after it.
+            string val = sr.ReadToEnd().TrimEnd('\r', '\n');
 
             sr.Close();
             cs.Close();

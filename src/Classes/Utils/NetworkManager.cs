@@ -22,12 +22,14 @@ namespace TorsaBex.Classes.Utils
 				request.Method = "HEAD";
 				request.Timeout = 3000;
 				request.AllowAutoRedirect = false;
-				var response = request.GetResponse () as HttpWebResponse;
-				Console.WriteLine ("IsHostReachable - Response: " + response.StatusCode.ToString());
+				using (var response = request.GetResponse () as HttpWebResponse) {
+					Console.WriteLine ("IsHostReachable - Response: " + response.StatusCode.ToString());
 
-				return ((int)response.StatusCode == 200 || (int)response.StatusCode == 403 || ((int)response.StatusCode >= 300 && (int)response.StatusCode <= 399));
+					return ((int)response.StatusCode == 200 || (int)response.StatusCode == 403 || ((int)response.StatusCode >= 300 && (int)response.StatusCode <= 399));
+				}
 			} catch (Exception e) {
 				Console.WriteLine ("IsHostReachable - Exception: " + e.Message);
+				(e as WebException)?.Response?.Close ();
 				if (e.Message.Contains ("403")) {
 					return true;
 				} else {
@@ -44,12 +46,14 @@ namespace TorsaBex.Classes.Utils
 				request.Method = "HEAD";
 				request.Timeout = 3000;
 				request.AllowAutoRedirect = false;
-				var response = request.GetResponse () as HttpWebResponse;
-				Console.WriteLine ("IsURLReachable - Response: " + response.StatusCode.ToString());
+				using (var response = request.GetResponse () as HttpWebResponse) {
+					Console.WriteLine ("IsURLReachable - Response: " + response.StatusCode.ToString());
 
-				return ((int)response.StatusCode == 200 || (int)response.StatusCode == 403 || ((int)response.StatusCode >= 300 && (int)response.StatusCode <= 399));
+					return ((int)response.StatusCode == 200 || (int)response.StatusCode == 403 || ((int)response.StatusCode >= 300 && (int)response.StatusCode <= 399));
+				}
 			} catch (Exception e) {
 				Console.WriteLine ("IsURLReachable - Exception: " + e.Message);
+				(e as WebException)?.Response?.Close ();
 				if (e.Message.Contains ("403")) {
 					return true;
 				} else {
