@@ -92,8 +92,8 @@ namespace TorsaBex.Classes
         /// <summary>
         /// Order matters: GameData.XML is created from bundled or demo data only if it is missing,
         /// then loaded. After that a valid bundled file with a higher version replaces the loaded
-        /// one, or one that could not be read. If it were the other way round, an app update could never override older local
-        /// data.
+        /// one, or one that could not be read. If it were the other way round, an app update could
+        /// never override older local data.
         /// </summary>
         public VelreniaGameManager()
         {

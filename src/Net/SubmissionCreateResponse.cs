@@ -1,5 +1,4 @@
 using System.IO;
-using System.Text;
 using System.Xml.Serialization;
 
 namespace TorsaBex.Net {

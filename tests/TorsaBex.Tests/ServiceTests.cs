@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -150,8 +151,8 @@ namespace TorsaBex.Tests
 		[Fact]
 		public void StartTakesGameDataWithADecimalVersionAndLineBreaksOnACommaLocale()
 		{
-			var culture = System.Globalization.CultureInfo.CurrentCulture;
-			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			var culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			try
 			{
 				Serve(gameData: File.ReadAllText("site/GameData.xml").Replace("<VersionNumber>2<", "<VersionNumber>2.5<").Replace("in Hall C.", "in Hall C.\nAsk at the desk."));
@@ -163,7 +164,7 @@ namespace TorsaBex.Tests
 			}
 			finally
 			{
-				System.Globalization.CultureInfo.CurrentCulture = culture;
+				CultureInfo.CurrentCulture = culture;
 			}
 		}
 

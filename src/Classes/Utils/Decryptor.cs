@@ -34,7 +34,7 @@ namespace TorsaBex.Classes.Utils
             CryptoStream cs = new CryptoStream(ms, DeCryptoTransformer.GetCryptoTransform(), CryptoStreamMode.Read);
             System.IO.StreamReader sr = new System.IO.StreamReader(cs);
 
-            // The whole plaintext, less the line break that Encryptor.Encrypt adds after it.
+            // The whole plaintext, less its trailing line breaks (Encryptor.Encrypt adds one).
             string val = sr.ReadToEnd().TrimEnd('\r', '\n');
 
             sr.Close();
